@@ -1,0 +1,11 @@
+using Sunny.DB;
+
+namespace LotteryTick
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+        }
+    }
+}
