@@ -9,8 +9,8 @@ namespace LotteryTick
 {
     public class SSQHelper
     {
-        public static int[] block1 = new int[33] { 1, 2, 03, 04, 05, 06, 07, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33 };
-        public static int[] block2 = new int[16] { 1, 2, 03, 04, 05, 06, 07, 8, 9, 10, 11, 12, 13, 14, 15, 16 };
+        public static int[] redBlock = new int[33] { 1, 2, 03, 04, 05, 06, 07, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33 };
+        public static int[] blueBlock = new int[16] { 1, 2, 03, 04, 05, 06, 07, 8, 9, 10, 11, 12, 13, 14, 15, 16 };
 
         /// <summary>
         /// 计算所有双色球
@@ -113,25 +113,25 @@ namespace LotteryTick
             List<string> mResult = new List<string>();
 
             //红
-            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
-            List<int> mOther1 = Helper.DiffPart(block1.ToList(), mList_First_1);
+            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
+            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
 
             //蓝
-            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
-            List<int> mOther2 = Helper.DiffPart(block2.ToList(), mList_First_2);
+            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
+            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
 
             ///================================= 6
             int red_M = 6;//6
-            int red_N = 1;
+            int blue_M = 1;
             int otherRed_M = 6 - red_M;
-            int otherBlue_M = 1 - red_N;
+            int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -150,25 +150,25 @@ namespace LotteryTick
             List<string> mResult = new List<string>();
 
             //红
-            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
-            List<int> mOther1 = Helper.DiffPart(block1.ToList(), mList_First_1);
+            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
+            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
 
             //蓝
-            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
-            List<int> mOther2 = Helper.DiffPart(block2.ToList(), mList_First_2);
+            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
+            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
 
             ///================================= 6
             int red_M = 6;//6
-            int red_N = 0;
+            int blue_M = 0;
             int otherRed_M = 6 - red_M;
-            int otherBlue_M = 1 - red_N;
+            int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -187,25 +187,25 @@ namespace LotteryTick
             List<string> mResult = new List<string>();
 
             //红
-            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
-            List<int> mOther1 = Helper.DiffPart(block1.ToList(), mList_First_1);
+            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
+            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
 
             //蓝
-            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
-            List<int> mOther2 = Helper.DiffPart(block2.ToList(), mList_First_2);
+            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
+            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
 
             ///================================= 5
             int red_M = 5;//5
-            int red_N = 1;
+            int blue_M = 1;
             int otherRed_M = 6 - red_M;
-            int otherBlue_M = 1 - red_N;
+            int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -224,24 +224,24 @@ namespace LotteryTick
             List<string> mResult = new List<string>();
 
             //红
-            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
-            List<int> mOther1 = Helper.DiffPart(block1.ToList(), mList_First_1);
+            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
+            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
 
             //蓝
-            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
-            List<int> mOther2 = Helper.DiffPart(block2.ToList(), mList_First_2);
+            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
+            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
 
             ///================================= 5
             //红球 组合
             int red_M = 5;//5
-            int red_N = 0;
+            int blue_M = 0;
             int otherRed_M = 6 - red_M;
-            int otherBlue_M = 1 - red_N;
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            int otherBlue_M = 1 - blue_M;
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -250,14 +250,14 @@ namespace LotteryTick
             ///================================= 4
             //红球 组合
             red_M = 4;//4
-            red_N = 1;
+            blue_M = 1;
             otherRed_M = 6 - red_M;
-            otherBlue_M = 1 - red_N;
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            otherBlue_M = 1 - blue_M;
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -276,25 +276,25 @@ namespace LotteryTick
             List<string> mResult = new List<string>();
 
             //红
-            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
-            List<int> mOther1 = Helper.DiffPart(block1.ToList(), mList_First_1);
+            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
+            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
 
             //蓝
-            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
-            List<int> mOther2 = Helper.DiffPart(block2.ToList(), mList_First_2);
+            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
+            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
 
             ///================================= 4
             int red_M = 4;//4
-            int red_N = 0;
+            int blue_M = 0;
             int otherRed_M = 6 - red_M;
-            int otherBlue_M = 1 - red_N;
+            int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -302,16 +302,16 @@ namespace LotteryTick
 
             ///================================= 3
             red_M = 3;//3
-            red_N = 1;
+            blue_M = 1;
             otherRed_M = 6 - red_M;
-            otherBlue_M = 1 - red_N;
+            otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -329,25 +329,25 @@ namespace LotteryTick
             List<string> mResult = new List<string>();
 
             //红
-            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
-            List<int> mOther1 = Helper.DiffPart(block1.ToList(), mList_First_1);
+            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
+            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
 
             //蓝
-            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
-            List<int> mOther2 = Helper.DiffPart(block2.ToList(), mList_First_2);
+            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
+            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
 
             //==================================== 2
             int red_M = 2;//2
-            int red_N = 1;
+            int blue_M = 1;
             int otherRed_M = 6 - red_M;
-            int otherBlue_M = 1 - red_N;
+            int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -355,16 +355,16 @@ namespace LotteryTick
 
             //==================================== 1
             red_M = 1;//1
-            red_N = 1;
+            blue_M = 1;
             otherRed_M = 6 - red_M;
-            otherBlue_M = 1 - red_N;
+            otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -372,15 +372,15 @@ namespace LotteryTick
             mHierarcy.AddRange(Helper.DescartesCollection(mMix1, mMix2, false));
             //==================================== 0
             red_M = 0;//0
-            red_N = 1;
+            blue_M = 1;
             otherRed_M = 6 - red_M;
-            otherBlue_M = 1 - red_N;
+            otherBlue_M = 1 - blue_M;
             //红球 组合
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), red_N);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
