@@ -110,8 +110,6 @@ namespace LotteryTick
         /// <returns></returns>
         public static string[] First(int[] number)
         {
-            List<string> mResult = new List<string>();
-
             //红
             List<int> mList_Red = Helper.CopyTo(number, 0, 6);
             List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
@@ -136,8 +134,7 @@ namespace LotteryTick
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
             List<int[]> mHierarcy = Helper.DescartesCollection(mMix1, mMix2, false);
-            mResult = Helper.DeSplit(mHierarcy, ',');
-            return mResult.ToArray();
+            return Helper.DeSplit(mHierarcy, ',').ToArray();
         }
 
         /// <summary>
@@ -147,8 +144,6 @@ namespace LotteryTick
         /// <returns></returns>
         public static string[] Second(int[] number)
         {
-            List<string> mResult = new List<string>();
-
             //红
             List<int> mList_Red = Helper.CopyTo(number, 0, 6);
             List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
@@ -173,8 +168,7 @@ namespace LotteryTick
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
             List<int[]> mHierarcy = Helper.DescartesCollection(mMix1, mMix2, false);
-            mResult = Helper.DeSplit(mHierarcy, ',');
-            return mResult.ToArray();
+            return Helper.DeSplit(mHierarcy, ',').ToArray();
         }
 
         /// <summary>
@@ -184,8 +178,6 @@ namespace LotteryTick
         /// <returns></returns>
         public static string[] Third(int[] number)
         {
-            List<string> mResult = new List<string>();
-
             //红
             List<int> mList_Red = Helper.CopyTo(number, 0, 6);
             List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
@@ -210,8 +202,7 @@ namespace LotteryTick
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
             List<int[]> mHierarcy = Helper.DescartesCollection(mMix1, mMix2, false);
-            mResult = Helper.DeSplit(mHierarcy, ',');
-            return mResult.ToArray();
+            return Helper.DeSplit(mHierarcy, ',').ToArray();
         }
 
         /// <summary>
@@ -221,8 +212,6 @@ namespace LotteryTick
         /// <returns></returns>
         public static string[] Fouth(int[] number)
         {
-            List<string> mResult = new List<string>();
-
             //红
             List<int> mList_Red = Helper.CopyTo(number, 0, 6);
             List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
@@ -262,8 +251,7 @@ namespace LotteryTick
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
             mHierarcy.AddRange(Helper.DescartesCollection(mMix1, mMix2, false));
-            mResult = Helper.DeSplit(mHierarcy, ',');
-            return mResult.ToArray();
+            return Helper.DeSplit(mHierarcy, ',').ToArray();
         }
 
         /// <summary>
@@ -273,8 +261,6 @@ namespace LotteryTick
         /// <returns></returns>
         public static string[] Fifth(int[] number)
         {
-            List<string> mResult = new List<string>();
-
             //红
             List<int> mList_Red = Helper.CopyTo(number, 0, 6);
             List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
@@ -316,8 +302,7 @@ namespace LotteryTick
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
             mHierarcy.AddRange(Helper.DescartesCollection(mMix1, mMix2, false));
-            mResult = Helper.DeSplit(mHierarcy, ',');
-            return mResult.ToArray();
+            return Helper.DeSplit(mHierarcy, ',').ToArray();
         }
         /// <summary>
         /// 六等奖
@@ -326,8 +311,6 @@ namespace LotteryTick
         /// <returns></returns>
         public static string[] Sixth(int[] number)
         {
-            List<string> mResult = new List<string>();
-
             //红
             List<int> mList_Red = Helper.CopyTo(number, 0, 6);
             List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
@@ -386,8 +369,7 @@ namespace LotteryTick
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
 
             mHierarcy.AddRange(Helper.DescartesCollection(mMix1, mMix2, false));
-            mResult = Helper.DeSplit(mHierarcy, ',');
-            return mResult.ToArray();
+            return Helper.DeSplit(mHierarcy, ',').ToArray();
         }
     }
 }

@@ -60,8 +60,7 @@ namespace LotteryTick
                                         ,B.ti_level1,B.ti_level2,B.ti_level3,B.ti_level4,B.ti_level5,B.ti_continuous_time,B.ti_sum_number
                                         from SSQ_HISTORY A inner join ssq_history_analyze B on A.I_ID=B.i_history_id
                                         order by i_history_id desc", selectedCount);
-            var data=_sql.ExecuteDataSet(sql);
-            return data;
+            return _sql.ExecuteDataSet(sql);
         }
 
         public static DataSet GetHistoryAnalyzeDataSummary(int selectedCount)
@@ -81,8 +80,7 @@ namespace LotteryTick
 	                                        select top {0} I_ID from SSQ_HISTORY order by I_ID desc
                                         )
                                         ", selectedCount);
-            var data = _sql.ExecuteDataSet(sql);
-            return data;
+            return _sql.ExecuteDataSet(sql);
         }
 
         public static DataSet GuessNextHitNumber(int level1,int level2,int level3,int level4,int level5
@@ -98,8 +96,7 @@ namespace LotteryTick
             var p8 = new SqlParameter("sum_number_start", SqlDbType.Int) { Value = sum_Number_Start };
             var p9 = new SqlParameter("sum_number_end", SqlDbType.Int) { Value = sum_Number_End };
             var p10 = new SqlParameter("number7", SqlDbType.Int) { Value = number7 };
-            var data = _sql.ExcuteProcedure("sp_calculate", p1,p2,p3,p4,p5,p6,p7,p8,p9,p10);
-            return data;
+            return _sql.ExcuteProcedure("sp_calculate", p1,p2,p3,p4,p5,p6,p7,p8,p9,p10);
         }
 
         public static void AddHistory(string periodNumber,string openDate,string[] numbers)

@@ -16,26 +16,21 @@ namespace LotteryTick
         }
         
         public static string[] First(int[] number) {
-            List<string> result = new List<string>();
             var copyNumbers = Helper.CopyTo(number, 0, 5);
             var diffNumbers = Helper.DiffPart(block.ToList(), copyNumbers);
             var allUpCombs = PermutationAndCombination<int>.GetCombination(copyNumbers.ToArray(), 5);
-            result = Helper.DeSplit(allUpCombs, ',');
-            return result.ToArray();
+            return Helper.DeSplit(allUpCombs, ',').ToArray();
         }
 
         public static string[] Second(int[] number)
         {
-            List<string> result = new List<string>();
             var copyNumbers = Helper.CopyTo(number, 0, 5);
             var diffNumbers = Helper.DiffPart(block.ToList(), number.ToList());
             var allUpCombs = PermutationAndCombination<int>.GetCombination(copyNumbers.ToArray(), 4);
             var allDownCombs = PermutationAndCombination<int>.GetCombination(diffNumbers.ToArray(), 1);
             var allT = Helper.DescartesCollection(allUpCombs, allDownCombs);
 
-            result = Helper.DeSplit(allT, ',');
-
-            return result.ToArray();
+            return Helper.DeSplit(allT, ',').ToArray();
         }
     }
 }
