@@ -12,9 +12,9 @@ namespace LotteryTick
         static SqlContext _sql = new SqlContext("Data Source=db-server.example;Initial Catalog=lottery;Integrated Security=True;Persist Security Info=False;");
 
 
-        public static void AddHistoryHit(int[] st,int history_id) {
+        public static void AddHistoryHit(int[] numbers,int history_id) {
              
-            var dict= SSQHelper.GetWinNumbersOfOneTime(st, 5);
+            var dict= SSQHelper.GetWinNumbersOfOneTime(numbers, 5);
             var ht = CreatHITTable();
             
             foreach (var k in dict)
