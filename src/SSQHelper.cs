@@ -111,12 +111,12 @@ namespace LotteryTick
         public static string[] First(int[] number)
         {
             //红
-            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
-            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
+            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
+            List<int> mOther1 = Helper.DiffPart(redBlock.ToList(), mList_First_1);
 
             //蓝
-            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
-            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
+            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
+            List<int> mOther2 = Helper.DiffPart(blueBlock.ToList(), mList_First_2);
 
             ///================================= 6
             int red_M = 6;//6
@@ -125,11 +125,11 @@ namespace LotteryTick
             int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -145,12 +145,12 @@ namespace LotteryTick
         public static string[] Second(int[] number)
         {
             //红
-            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
-            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
+            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
+            List<int> mOther1 = Helper.DiffPart(redBlock.ToList(), mList_First_1);
 
             //蓝
-            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
-            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
+            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
+            List<int> mOther2 = Helper.DiffPart(blueBlock.ToList(), mList_First_2);
 
             ///================================= 6
             int red_M = 6;//6
@@ -159,11 +159,11 @@ namespace LotteryTick
             int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -179,12 +179,12 @@ namespace LotteryTick
         public static string[] Third(int[] number)
         {
             //红
-            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
-            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
+            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
+            List<int> mOther1 = Helper.DiffPart(redBlock.ToList(), mList_First_1);
 
             //蓝
-            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
-            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
+            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
+            List<int> mOther2 = Helper.DiffPart(blueBlock.ToList(), mList_First_2);
 
             ///================================= 5
             int red_M = 5;//5
@@ -193,11 +193,11 @@ namespace LotteryTick
             int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -213,12 +213,12 @@ namespace LotteryTick
         public static string[] Fouth(int[] number)
         {
             //红
-            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
-            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
+            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
+            List<int> mOther1 = Helper.DiffPart(redBlock.ToList(), mList_First_1);
 
             //蓝
-            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
-            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
+            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
+            List<int> mOther2 = Helper.DiffPart(blueBlock.ToList(), mList_First_2);
 
             ///================================= 5
             //红球 组合
@@ -226,11 +226,11 @@ namespace LotteryTick
             int blue_M = 0;
             int otherRed_M = 6 - red_M;
             int otherBlue_M = 1 - blue_M;
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -242,11 +242,11 @@ namespace LotteryTick
             blue_M = 1;
             otherRed_M = 6 - red_M;
             otherBlue_M = 1 - blue_M;
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -262,12 +262,12 @@ namespace LotteryTick
         public static string[] Fifth(int[] number)
         {
             //红
-            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
-            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
+            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
+            List<int> mOther1 = Helper.DiffPart(redBlock.ToList(), mList_First_1);
 
             //蓝
-            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
-            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
+            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
+            List<int> mOther2 = Helper.DiffPart(blueBlock.ToList(), mList_First_2);
 
             ///================================= 4
             int red_M = 4;//4
@@ -276,11 +276,11 @@ namespace LotteryTick
             int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -293,11 +293,11 @@ namespace LotteryTick
             otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -312,12 +312,12 @@ namespace LotteryTick
         public static string[] Sixth(int[] number)
         {
             //红
-            List<int> mList_Red = Helper.CopyTo(number, 0, 6);
-            List<int> mOther_Red = Helper.DiffPart(redBlock.ToList(), mList_Red);
+            List<int> mList_First_1 = Helper.CopyTo(number, 0, 6);
+            List<int> mOther1 = Helper.DiffPart(redBlock.ToList(), mList_First_1);
 
             //蓝
-            List<int> mList_Blue = Helper.CopyTo(number, 6, 1);
-            List<int> mOther_Blue = Helper.DiffPart(blueBlock.ToList(), mList_Blue);
+            List<int> mList_First_2 = Helper.CopyTo(number, 6, 1);
+            List<int> mOther2 = Helper.DiffPart(blueBlock.ToList(), mList_First_2);
 
             //==================================== 2
             int red_M = 2;//2
@@ -326,11 +326,11 @@ namespace LotteryTick
             int otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            List<int[]> mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            List<int[]> mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            List<int[]> mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            List<int[]> mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             List<int[]> mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             List<int[]> mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -343,11 +343,11 @@ namespace LotteryTick
             otherBlue_M = 1 - blue_M;
 
             //红球 组合
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
@@ -359,11 +359,11 @@ namespace LotteryTick
             otherRed_M = 6 - red_M;
             otherBlue_M = 1 - blue_M;
             //红球 组合
-            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_Red.ToArray(), red_M);
-            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther_Red.ToArray(), otherRed_M);
+            mGroup1 = PermutationAndCombination<int>.GetCombination(mList_First_1.ToArray(), red_M);
+            mGroup2 = PermutationAndCombination<int>.GetCombination(mOther1.ToArray(), otherRed_M);
             //蓝球 组合
-            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_Blue.ToArray(), blue_M);
-            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther_Blue.ToArray(), otherBlue_M);
+            mGroup3 = PermutationAndCombination<int>.GetCombination(mList_First_2.ToArray(), blue_M);
+            mGroup4 = PermutationAndCombination<int>.GetCombination(mOther2.ToArray(), otherBlue_M);
 
             mMix1 = Helper.DescartesCollection(mGroup1, mGroup2, true);
             mMix2 = Helper.DescartesCollection(mGroup3, mGroup4, false);
